@@ -8,7 +8,7 @@ namespace Solmezo
     {
 
         [STAThread]
-        static void Main(params string[] args)
+        static void Main(string[] args)
         {
             string DOC_SIGN_AUTH_ID = "DOC_SIGN_AUTH_ID";
             // Returns null when the key is missing under HKEY_CURRENT_USER, which marks a first
